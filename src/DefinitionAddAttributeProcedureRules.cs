@@ -172,7 +172,7 @@ namespace Artech.TemplateEngine
 			// the instance prefix, then the class variable name from that prefix.
 			String serviceAttPrefix = GlobalOAVConfig.Config.Suffix("DefinitionAttributes", attPrefix);
 			string definitionClass = GlobalOAVConfig.Config.Suffix("DefinitionClass", serviceAttPrefix);
-			var definition =  oavInstance.Definition?.ParentTransaction;
+			var parentTransaction =  oavInstance.Definition?.ParentTransaction;
 			Write(writer, "<Part type=\"");
 			Write(writer, PartType.Rules);
 			Write(writer, "\">\r\n");
@@ -180,7 +180,7 @@ namespace Artech.TemplateEngine
 			// Output shape: parm(<parent trn keys>[, in: &<class var>], in:&<system attribute
 			// id><definition attributes>); wrapped in CDATA inside a Rules part.
 			Write(writer, "<Source><![CDATA[parm(");
-			Write(writer, GlobalOAV.ParmInTrnKeysAsVariables(definition));
+			Write(writer, GlobalOAV.ParmInTrnKeysAsVariables(parentTransaction));
 			// The class variable is emitted only when the instance defines classes, so the
 			// parameter list differs between instances with and without classes.
 			Write(writer, oavInstance.Classes.HasClasses() ? ", in: &" + definitionClass : "");
