@@ -170,8 +170,8 @@ namespace Artech.TemplateEngine
 			String attPrefix = oavInstance.Definition.AttributesPrefix;
 			// Each name is derived from the one before it: the definition attributes prefix from
 			// the instance prefix, then the class variable name from that prefix.
-			String serviceAttPrefix = GlobalOAVConfig.Config.Suffix("DefinitionAttributes", attPrefix);
-			string definitionClass = GlobalOAVConfig.Config.Suffix("DefinitionClass", serviceAttPrefix);
+			String definitionAttPrefix = GlobalOAVConfig.Config.Suffix("DefinitionAttributes", attPrefix);
+			string definitionClass = GlobalOAVConfig.Config.Suffix("DefinitionClass", definitionAttPrefix);
 			var parentTransaction =  oavInstance.Definition?.ParentTransaction;
 			Write(writer, "<Part type=\"");
 			Write(writer, PartType.Rules);
